@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -5,6 +6,24 @@ using System.Linq;
 
 namespace LibPacker
 {
+    public class Program
+    {
+        public static IEnumerable<string> GetAllFiles(string path)
+        {
+            FileEnumerator enumerator = new FileEnumerator();
+            enumerator.rootPath = path;
+            return enumerator;
+        }
+
+        public static void Main(string[] args)
+        {
+            foreach (string file in GetAllFiles(args.Length > 0 ? args[0] : "."))
+            {
+                Console.WriteLine(file);
+            }
+        }
+    }
+
     public class FileEnumerator : IEnumerable<string>, IEnumerator<string>
     {
         private string directoryPath;
